@@ -1,0 +1,15 @@
+using System;
+using System.IO;
+
+namespace Tests
+{
+    static class Helpers
+    {
+        public static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "triples-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+    }
+}
