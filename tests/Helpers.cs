@@ -11,5 +11,10 @@ namespace Tests
             Directory.CreateDirectory(dir);
             return dir;
         }
+
+        public static string Data(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+        }
     }
 }

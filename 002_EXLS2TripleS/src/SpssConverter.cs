@@ -193,6 +193,95 @@ namespace EXLS2TripleS
         }
 
         /// <summary>
+        /// Load the variables: row 1 holds the question texts, row 2 the answer options, answers
+        /// start in row 3
+        /// </summary>
+        /// <param name="p">ProgressBar</param>
+        /// <param name="no_ui">Run without user interface: errors are not shown</param>
+        /// <returns>False when the file cannot be loaded</returns>
+        public bool LoadVariables(ProgressBar p, bool no_ui)
+        {
+            try
+            {
+                ExcelApp = new Excel.Application();
+                ExcelWb = ExcelApp.Workbooks.Open(filename);
+                ExcelSheet = (Excel.Worksheet)ExcelWb.Worksheets[1];
+                used_rows = ExcelSheet.UsedRange.Rows.Count;
+                used_columns = ExcelSheet.UsedRange.Columns.Count;
+                p.Maximum = used_columns;
+
+                string question = null;
+                for (int c = 1; c <= used_columns; c++)
+                {
+                    p.Value = c;
+                    Array values = (Array)((Excel.Range)ExcelSheet.UsedRange.Columns[c]).Value2;
+                    string cat = HasValue(values.GetValue(2, 1)) ? values.GetValue(2, 1).ToString().Trim() : null;
+                    bool answers_only = cat == null;
+                    if (HasValue(values.GetValue(1, 1)))
+                    {
+                        // Text in row 1 starts a new variable; without an answer option in row 2
+                        // the column holds the answers themselves.
+                        question = values.GetValue(1, 1).ToString().Trim();
+                        CurVariable = new Variable(c, question, "single");
+                        VarList.Add(CurVariable);
+                        if (answers_only) cat = question;
+                    }
+                    if (CurVariable == null || cat == null) continue;
+
+                    int count = 0;
+                    bool matrix = false, open_num = true;
+                    List<string> obs;
+                    if (answers_only) obs = GetObservations(values, ref count);
+                    else
+                    {
+                        string option = cat;
+                        obs = GetObservations(values, ref count, ref cat, ref matrix, ref open_num);
+                        if (matrix)
+                        {
+                            // Row 2 names the matrix row and its answer: each row becomes a
+                            // variable, which ends when an answer repeats.
+                            string row_label = question + " - " + option.Substring(0, option.IndexOf(cat)).Trim(' ', '-');
+                            if (CurVariable.categories == null) CurVariable.label = row_label;
+                            else if (CurVariable.CatExists(cat))
+                            {
+                                CurVariable = new Variable(c, row_label, "single");
+                                VarList.Add(CurVariable);
+                            }
+                        }
+                    }
+
+                    bool quant = CurVariable.AddCategory(c, cat, obs, count, open_num);
+                    CurVariable.last_column = c;
+                    if (open_num && CurVariable.categories.Count == 1)
+                        CurVariable.type = quant ? "quantity" : GetVariableType(values);
+                    else
+                    {
+                        // Answer options: multiple when a respondent has ticked several
+                        CurVariable.type = "single";
+                        for (int r = 0; r < used_rows - 2; r++)
+                            if (CurVariable.categories.Count(k => HasValue(k.observations[r])) > 1)
+                                CurVariable.type = "multiple";
+                    }
+                }
+                return true;
+            }
+            catch (Exception e)
+            {
+                if (!no_ui)
+                    MessageBox.Show("Error loading the Excel file : " + e.Message);
+                return false;
+            }
+            finally
+            {
+                if (ExcelWb != null) ExcelWb.Close(false);
+                if (ExcelApp != null) ExcelApp.Quit();
+                ExcelSheet = null;
+                ExcelWb = null;
+                ExcelApp = null;
+            }
+        }
+
+        /// <summary>
         /// Find the var. type for a variable
         /// </summary>
         /// <param name="values"></param>
