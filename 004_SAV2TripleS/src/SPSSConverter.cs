@@ -180,7 +180,11 @@ namespace SAV2TripleS
 
             if (dum_active)
             {
-                StarMVar.AddCategory(var_lab, curdum_var);
+                // The run reaches the last variable, which is its last member.
+                var last = doc.Variables[doc.Variables.Count - 1];
+                foreach (KeyValuePair<string, string> pair in last.GetValueLabels())
+                    if (Double.Parse(pair.Key) == 1) curdum_var = pair.Value;
+                StarMVar.AddCategory(last.Name, curdum_var);
                 dum_active = false;
                 mvars.Add(StarMVar);
             }

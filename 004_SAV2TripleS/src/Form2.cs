@@ -1,0 +1,64 @@
+namespace SAV2TripleS
+{
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Progress-only window with no control box; the whole conversion runs inside its constructor.
+    /// </summary>
+    public class Form2 : Form
+    {
+        private IContainer components = null;
+        private ProgressBar progressBar1;
+
+        public Form2(string filename)
+        {
+            this.InitializeComponent();
+            try
+            {
+                SpssConverter c = new SpssConverter(filename);
+                this.Visible = true;
+                c.LoadVariables(this.progressBar1);
+                c.Convert(this.progressBar1, false);
+                base.Close();
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(" Convert SAV (NO UI) : " + exception.Message);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.progressBar1 = new ProgressBar();
+            base.SuspendLayout();
+            this.progressBar1.Location = new Point(11, 10);
+            this.progressBar1.Name = "progressBar1";
+            this.progressBar1.Size = new Size(0x1b2, 8);
+            this.progressBar1.TabIndex = 0;
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new Size(0x1d1, 0x1a);
+            base.ControlBox = false;
+            base.Controls.Add(this.progressBar1);
+            base.MaximizeBox = false;
+            base.MinimizeBox = false;
+            base.Name = "Form2";
+            base.ShowIcon = false;
+            base.ShowInTaskbar = false;
+            base.StartPosition = FormStartPosition.CenterScreen;
+            base.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using SAV2TripleS;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("TripleS")]
+    public class SAV2TripleSTests
+    {
+        static readonly string[] Lines =
+        {
+            "1,1,34,12,20240105,\"A long comment, here\",101,101,",
+            "2,2,,7,20231231,\"Short\",010,010,",
+            "3,1,51,3.5,,\"Yes\",110,001,"
+        };
+
+        // Both compressions; string typing by sampling, a missing number, the multiple-response
+        // set of the file and the 0/1 dummy run Q5_1..Q5_3 at the end of the file.
+        [Theory]
+        [InlineData("survey_plain.sav")]
+        [InlineData("survey_comp.sav")]
+        public void ConvertsSavFile(string name)
+        {
+            string file = Path.Combine(Helpers.NewDir(), name);
+            File.Copy(Helpers.Data(name), file);
+            var conv = new SpssConverter(file);
+            conv.LoadVariables(new ProgressBar());
+            conv.Convert(new ProgressBar(), true);
+
+            Assert.Equal(Lines, File.ReadAllLines(Path.ChangeExtension(file, ".csv")));
+            XElement[] vars = XDocument.Load(Path.ChangeExtension(file, ".xml")).Descendants("variable").ToArray();
+            Assert.Equal(new[] { "id", "sex", "age", "nums", "born", "note", "fruit", "Q5" }, vars.Select(v => v.Element("name").Value));
+            Assert.Equal(new[] { "quantity", "single", "quantity", "quantity", "date", "character", "multiple", "multiple" },
+                vars.Select(v => (string)v.Attribute("type")));
+            Assert.Equal("Gender", vars[1].Element("label").Element("text").Value);
+            Assert.Equal(new[] { "1:Male", "2:Female" }, vars[1].Descendants("value").Select(v => (string)v.Attribute("code") + ":" + v.Value));
+            Assert.Equal(new[] { "Apple", "Pear", "Plum" }, vars[6].Descendants("value").Select(v => v.Value));
+            Assert.Equal("Fruit eaten", vars[6].Element("label").Element("text").Value);
+            Assert.Equal(new[] { "1:Dog", "2:Cat", "3:Fish" }, vars[7].Descendants("value").Select(v => (string)v.Attribute("code") + ":" + v.Value));
+        }
+
+        [Fact]
+        public void WindowlessRunWritesIntoTempFolder()
+        {
+            string name = "sav" + System.Guid.NewGuid().ToString("N");
+            string file = Path.Combine(Helpers.NewDir(), name + ".sav");
+            File.Copy(Helpers.Data("survey_comp.sav"), file);
+            new Form2(file.Replace('/', '\\')).Dispose();
+            Assert.Equal(Lines, File.ReadAllLines(Path.Combine(Path.GetTempPath(), name + ".csv")));
+        }
+    }
+}
