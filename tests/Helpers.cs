@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 
+// Windows Forms under Mono takes one window thread at a time, so the tests run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     static class Helpers

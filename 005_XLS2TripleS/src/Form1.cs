@@ -135,10 +135,12 @@ namespace XLS2TripleS
                 {
                     // The category is taken before removal so it can be reinserted one place
                     // higher; index 0 has nowhere to go.
-                    Category cat = (Category)CurVariable.cur_categories[CatList.SelectedIndex];
-                    CurVariable.cur_categories.RemoveAt(CatList.SelectedIndex);
-                    CurVariable.cur_categories.Insert(CatList.SelectedIndex - 1, cat);
-                    CatList.SelectedIndex = CatList.SelectedIndex - 1;
+                    // The index is kept, as removing the item clears the list's selection.
+                    int i = CatList.SelectedIndex;
+                    Category cat = (Category)CurVariable.cur_categories[i];
+                    CurVariable.cur_categories.RemoveAt(i);
+                    CurVariable.cur_categories.Insert(i - 1, cat);
+                    CatList.SelectedIndex = i - 1;
                     CatList.SelectedItem = cat;
                 }
             }
@@ -151,10 +153,11 @@ namespace XLS2TripleS
                 // The last entry cannot move down, and -1 means nothing is selected.
                 if (CatList.SelectedIndex >= 0 && CatList.SelectedIndex < CurVariable.cur_categories.Count - 1)
                 {
-                    Category cat = (Category)CurVariable.cur_categories[CatList.SelectedIndex];
-                    CurVariable.cur_categories.RemoveAt(CatList.SelectedIndex);
-                    CurVariable.cur_categories.Insert(CatList.SelectedIndex + 1, cat);
-                    CatList.SelectedIndex = CatList.SelectedIndex + 1;
+                    int i = CatList.SelectedIndex;
+                    Category cat = (Category)CurVariable.cur_categories[i];
+                    CurVariable.cur_categories.RemoveAt(i);
+                    CurVariable.cur_categories.Insert(i + 1, cat);
+                    CatList.SelectedIndex = i + 1;
                 }
             }
         }
@@ -429,6 +432,176 @@ namespace XLS2TripleS
                         LoadColumn();
                     }
 
+        }
+
+        private void GetXls_Click(object sender, EventArgs e)
+        {
+            openFileDialog1.Filter = "Excel (*.xlsx;*.xls;*.csv)|*.xlsx;*.xls;*.csv";
+            openFileDialog1.Title = "Select an Excel file to convert";
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
+            filename = openFileDialog1.FileName;
+            OpenWorkbook();
+        }
+
+        /// <summary>
+        /// Opens filename, makes one variable per column and shows column 1.
+        /// </summary>
+        private void OpenWorkbook()
+        {
+            try
+            {
+                ExcelApp = new Microsoft.Office.Interop.Excel.Application();
+                ExcelWb = ExcelApp.Workbooks.Open(filename);
+                ExcelSheet = (Worksheet)ExcelWb.Worksheets[1];
+                used_rows = ExcelSheet.UsedRange.Rows.Count;
+                used_columns = ExcelSheet.UsedRange.Columns.Count;
+
+                // One variable per column: row 1 is its label, the other distinct values its
+                // original categories.
+                VarList = new List<Variable>();
+                for (int c = 1; c <= used_columns; c++)
+                {
+                    Array values = (Array)((Range)ExcelSheet.UsedRange.Columns[c]).Value2;
+                    List<string> categories = new List<string>();
+                    string type = ConvertToUniqueStringList(values, categories);
+                    string label = "";
+                    if (values.GetValue(1, 1) != null)
+                    {
+                        label = categories[0];
+                        categories.RemoveAt(0);
+                    }
+                    VarList.Add(new Variable(label, type, CreateCatList(categories)));
+                }
+                ExcelFile.Text = filename;
+                CurColUpDown.Maximum = used_columns + 1;
+                ConvertPB.Enabled = false;
+                cur_col = 1;
+                LoadColumn();
+                VarGroup.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error loading the Excel file : " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Shows column cur_col. Next and Previous pass over an empty column in their direction.
+        /// </summary>
+        private void LoadColumn()
+        {
+            CurVariable = VarList[cur_col - 1];
+            if (auto_next_column && CurVariable.label.Length == 0 && CurVariable.original_categories.Count == 0
+                && cur_col + direction >= 1 && cur_col + direction <= used_columns)
+            {
+                cur_col += direction;
+                LoadColumn();
+                return;
+            }
+            CurColUpDown.Value = cur_col;
+            VarLabel.Text = CurVariable.label;
+            VarText.Text = CurVariable.var_text;
+            ShowTypeRadio(CurVariable.type);
+
+            // Proposed: the saved order of an earlier column with the same categories
+            CurVariable.proposed_categories = null;
+            HashSet<string> texts = new HashSet<string>(CurVariable.original_categories.Select(c => c.label));
+            for (int c = 0; c < cur_col - 1; c++)
+                if (texts.Count > 0 && VarList[c].saved_categories != null && texts.SetEquals(VarList[c].original_categories.Select(k => k.label)))
+                    CurVariable.proposed_categories = VarList[c].saved_categories;
+
+            CatList.DataSource = CurVariable.cur_categories;
+            radioButtonSaved.Enabled = CurVariable.saved_categories != null;
+            radioButtonProposed.Enabled = CurVariable.proposed_categories != null;
+            List<Category> shown = CurVariable.saved_categories ?? CurVariable.proposed_categories ?? CurVariable.original_categories;
+            CurVariable.LoadCategories(shown);
+            (shown == CurVariable.saved_categories ? radioButtonSaved
+                : shown == CurVariable.proposed_categories ? radioButtonProposed : radioButtonOrig).Checked = true;
+        }
+
+        /// <summary>
+        /// Writes name.csv, one line per data row, and the definition name.xml beside the file.
+        /// </summary>
+        private void ConvertPB_Click(object sender, EventArgs e)
+        {
+            SaveColumn();
+            string name = filename.Substring(0, filename.LastIndexOf('.'));
+            try
+            {
+                Array[] columns = new Array[used_columns];
+                for (int c = 1; c <= used_columns; c++)
+                    columns[c - 1] = (Array)((Range)ExcelSheet.UsedRange.Columns[c]).Value2;
+                using (System.IO.StreamWriter csv = new System.IO.StreamWriter(name + ".csv", false, System.Text.Encoding.GetEncoding("ISO-8859-1")))
+                {
+                    for (int r = 2; r <= used_rows; r++)
+                    {
+                        string[] fields = new string[used_columns];
+                        for (int c = 0; c < used_columns; c++)
+                        {
+                            object cell = columns[c].GetValue(r, 1);
+                            if (cell != null)
+                                fields[c] = CSVValue(VarList[c], cell.ToString());
+                        }
+                        csv.WriteLine(string.Join(",", fields));
+                    }
+                }
+
+                ToTripleS.ToTripleS.Initialize(name + ".csv");
+                for (int c = 0; c < used_columns; c++)
+                {
+                    ToTripleS.ToTripleS.Variable(VarList[c].label, VarList[c].var_text, VarList[c].type, c + 1);
+                    if (VarList[c].type.Equals("single"))
+                    {
+                        List<Category> categories = Categories(VarList[c]);
+                        for (int k = 0; k < categories.Count; k++)
+                            ToTripleS.ToTripleS.Category(categories[k].label, Code(categories, k));
+                    }
+                }
+                ToTripleS.ToTripleS.Finalize();
+
+                ExcelWb.Close(false);
+                ExcelApp.Quit();
+                cur_col = 0;
+                VarGroup.Enabled = false;
+                ConvertPB.Enabled = false;
+                MessageBox.Show("The file is converted. The Triple-S files are saved in the same directory as the Excel file");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error converting the file : " + ex.Message);
+            }
+        }
+
+        private List<Category> Categories(Variable v)
+        {
+            return v.saved_categories ?? v.original_categories;
+        }
+
+        // The category's value, or its position from 1 when it has none
+        private string Code(List<Category> categories, int k)
+        {
+            return string.IsNullOrEmpty(categories[k].value) ? (k + 1).ToString() : categories[k].value;
+        }
+
+        private string CSVValue(Variable v, string text)
+        {
+            DateTime d;
+            switch (v.type)
+            {
+                case "single":
+                    List<Category> categories = Categories(v);
+                    int k = categories.FindIndex(c => c.label.Equals(text));
+                    return k < 0 ? "" : Code(categories, k);
+                case "date":
+                    return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out d) ? d.ToString("yyyyMMdd") : "";
+                case "time":
+                    return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out d) ? d.ToString("HHmmss") : "";
+                case "character":
+                    return "\"" + text.Replace("\"", "\"\"") + "\"";
+                default:
+                    return text;
+            }
         }
 
         private void pictureBox1_Click(object sender, EventArgs e)
