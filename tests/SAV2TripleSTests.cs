@@ -12,13 +12,13 @@ namespace Tests
     {
         static readonly string[] Lines =
         {
-            "1,1,34,12,20240105,\"A long comment, here\",101,101,",
-            "2,2,,7,20231231,\"Short\",010,010,",
-            "3,1,51,3.5,,\"Yes\",110,001,"
+            "1,1,34,12,20240105,\"A long comment, here\",101,100,101,",
+            "2,2,,7,20231231,\"Short\",010,011,010,",
+            "3,1,51,3.5,,\"Yes\",110,110,001,"
         };
 
         // Both compressions; string typing by sampling, a missing number, the multiple-response
-        // set of the file and the 0/1 dummy run Q5_1..Q5_3 at the end of the file.
+        // sets of the file (a category set and a dichotomy set) and the 0/1 dummy run Q5_1..Q5_3 at the end of the file.
         [Theory]
         [InlineData("survey_plain.sav")]
         [InlineData("survey_comp.sav")]
@@ -32,14 +32,34 @@ namespace Tests
 
             Assert.Equal(Lines, File.ReadAllLines(Path.ChangeExtension(file, ".csv")));
             XElement[] vars = XDocument.Load(Path.ChangeExtension(file, ".xml")).Descendants("variable").ToArray();
-            Assert.Equal(new[] { "id", "sex", "age", "nums", "born", "note", "fruit", "Q5" }, vars.Select(v => v.Element("name").Value));
-            Assert.Equal(new[] { "quantity", "single", "quantity", "quantity", "date", "character", "multiple", "multiple" },
+            Assert.Equal(new[] { "id", "sex", "age", "nums", "born", "note", "fruit", "media", "Q5" }, vars.Select(v => v.Element("name").Value));
+            Assert.Equal(new[] { "quantity", "single", "quantity", "quantity", "date", "character", "multiple", "multiple", "multiple" },
                 vars.Select(v => (string)v.Attribute("type")));
             Assert.Equal("Gender", vars[1].Element("label").Element("text").Value);
             Assert.Equal(new[] { "1:Male", "2:Female" }, vars[1].Descendants("value").Select(v => (string)v.Attribute("code") + ":" + v.Value));
             Assert.Equal(new[] { "Apple", "Pear", "Plum" }, vars[6].Descendants("value").Select(v => v.Value));
             Assert.Equal("Fruit eaten", vars[6].Element("label").Element("text").Value);
-            Assert.Equal(new[] { "1:Dog", "2:Cat", "3:Fish" }, vars[7].Descendants("value").Select(v => (string)v.Attribute("code") + ":" + v.Value));
+            Assert.Equal("Media used", vars[7].Element("label").Element("text").Value);
+            Assert.Equal(new[] { "1:TV", "2:Radio", "3:Web" }, vars[7].Descendants("value").Select(v => (string)v.Attribute("code") + ":" + v.Value));
+            Assert.Equal(new[] { "1:Dog", "2:Cat", "3:Fish" }, vars[8].Descendants("value").Select(v => (string)v.Attribute("code") + ":" + v.Value));
+        }
+
+        // A string of 300 bytes is stored as two segments; it comes out as one variable with its whole value.
+        [Theory]
+        [InlineData("long_plain.sav")]
+        [InlineData("long_comp.sav")]
+        public void ConvertsLongString(string name)
+        {
+            string file = Path.Combine(Helpers.NewDir(), name);
+            File.Copy(Helpers.Data(name), file);
+            var conv = new SpssConverter(file);
+            conv.LoadVariables(new ProgressBar());
+            conv.Convert(new ProgressBar(), true);
+
+            string answer = "Start " + string.Concat(Enumerable.Repeat("word ", 54)) + "end";
+            Assert.Equal(new[] { "1,\"" + answer + "\",\"x\",", "2,\"Second\",\"y\"," }, File.ReadAllLines(Path.ChangeExtension(file, ".csv")));
+            Assert.Equal(new[] { "id", "essay", "tail" },
+                XDocument.Load(Path.ChangeExtension(file, ".xml")).Descendants("variable").Select(v => v.Element("name").Value));
         }
 
         [Fact]

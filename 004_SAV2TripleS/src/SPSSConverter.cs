@@ -60,10 +60,10 @@ namespace SAV2TripleS
                         // The label words start at token 2 after a "C" type and at token 3
                         // otherwise.
                         int j_inc = tempstr[0].Equals("C") ? 2 : 3;
-                        // tempstr[1] is the label length in characters. Example: length 10 with
-                        // tokens "my mcgroup": "my" leaves 7, "mcgroup" leaves -1, and every later
-                        // token is read as a member variable name.
-                        vars_left = Int32.Parse(tempstr[1]);
+                        // The token before the label words is the label length in characters. Example:
+                        // length 10 with tokens "my mcgroup": "my" leaves 7, "mcgroup" leaves -1, and
+                        // every later token is read as a member variable name.
+                        vars_left = Int32.Parse(tempstr[j_inc - 1]);
                         for (int i = j_inc; i < tempstr.Length; i++)
                         {
                             if (vars_left >= 0)

@@ -1,7 +1,8 @@
 // Stand-in for the SPSS I/O library (namespace Spss), which is native and not served here. It reads a
 // .sav system file itself: the header, the variable records (long strings with their continuation
 // records), variable labels, value labels, the extension records for multiple-response sets, long
-// variable names and the character encoding, and the cases, uncompressed or bytecode-compressed.
+// variable names, very long strings and the character encoding, and the cases, uncompressed or
+// bytecode-compressed.
 // Only the members that SAV2TripleS calls are here; files are read as little-endian.
 using System;
 using System.Collections.Generic;
@@ -45,6 +46,7 @@ namespace Spss
 
             var segments = new List<SpssVariable>();
             var long_names = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            var very_long = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
             int code_page = 0;
             string encoding_name = null;
             for (int type = r.ReadInt32(); type != 999; type = r.ReadInt32())
@@ -67,7 +69,6 @@ namespace Spss
                     }
                     r.ReadBytes(8 * missing);
                     segments.Add(v);
-                    if (width >= 0) Variables.Add(v);
                 }
                 else if (type == 3)
                 {
@@ -93,12 +94,32 @@ namespace Spss
                     else if (subtype == 7 || subtype == 19) mrsets.Add(data);
                     else if (subtype == 13) long_names = Encoding.ASCII.GetString(data).Split('\t').Select(p => p.Split(new[] { '=' }, 2))
                         .Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1], StringComparer.OrdinalIgnoreCase);
+                    else if (subtype == 14) very_long = Encoding.ASCII.GetString(data).Split('\t').Select(p => p.TrimEnd('\0').Split('='))
+                        .Where(p => p.Length == 2).ToDictionary(p => p[0], p => int.Parse(p[1]), StringComparer.OrdinalIgnoreCase);
                     else if (subtype == 20) encoding_name = Encoding.ASCII.GetString(data);
                 }
                 else
                     throw new InvalidDataException("Unknown record type " + type);
             }
             r.ReadInt32();
+
+            // A string longer than 255 bytes is stored as one variable of at most 255 bytes for every
+            // 252 bytes of width; the first, named in subtype 14 with the real width, stands for all.
+            int further = 0;
+            foreach (SpssVariable v in segments.Where(s => s.Width >= 0))
+            {
+                int width;
+                if (further > 0) further--;
+                else
+                {
+                    if (very_long.TryGetValue(Encoding.ASCII.GetString(v.RawName).TrimEnd(), out width))
+                    {
+                        v.Width = width;
+                        further = (width - 1) / 252;
+                    }
+                    Variables.Add(v);
+                }
+            }
 
             // Character code 2 and 3 stand for ASCII; higher codes are Windows code pages.
             if (encoding_name != null) encoding = Encoding.GetEncoding(encoding_name);
@@ -141,7 +162,14 @@ namespace Spss
                 for (int i = 0; i < values.Length; i++)
                 {
                     SpssVariable v = Variables[i];
-                    if (v is SpssStringVariable) values[i] = encoding.GetString(data, 8 * v.Segment, v.Width).TrimEnd();
+                    if (v is SpssStringVariable)
+                    {
+                        // A very long string is packed 255 bytes to a segment, each taking 256 bytes.
+                        byte[] text = new byte[v.Width];
+                        for (int k = 0; 255 * k < v.Width; k++)
+                            Array.Copy(data, 8 * v.Segment + 256 * k, text, 255 * k, Math.Min(255, v.Width - 255 * k));
+                        values[i] = encoding.GetString(text).TrimEnd();
+                    }
                     else
                     {
                         double d = BitConverter.ToDouble(data, 8 * v.Segment);
