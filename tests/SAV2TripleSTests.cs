@@ -17,19 +17,26 @@ namespace Tests
             "3,1,51,3.5,,\"Yes\",110,110,001,"
         };
 
-        // Both compressions; string typing by sampling, a missing number, the multiple-response
-        // sets of the file (a category set and a dichotomy set) and the 0/1 dummy run Q5_1..Q5_3 at the end of the file.
-        [Theory]
-        [InlineData("survey_plain.sav")]
-        [InlineData("survey_comp.sav")]
-        public void ConvertsSavFile(string name)
+        // A copy of the test file, converted as the window does; gives the copy's path.
+        static string Convert(string name)
         {
             string file = Path.Combine(Helpers.NewDir(), name);
             File.Copy(Helpers.Data(name), file);
             var conv = new SpssConverter(file);
             conv.LoadVariables(new ProgressBar());
             conv.Convert(new ProgressBar(), true);
+            return file;
+        }
 
+        // Both compressions; string typing by sampling, a missing number, the multiple-response
+        // sets of the file (a category set and a dichotomy set) and the 0/1 dummy run Q5_1..Q5_3
+        // at the end of the file.
+        [Theory]
+        [InlineData("survey_plain.sav")]
+        [InlineData("survey_comp.sav")]
+        public void ConvertsSavFile(string name)
+        {
+            string file = Convert(name);
             Assert.Equal(Lines, File.ReadAllLines(Path.ChangeExtension(file, ".csv")));
             XElement[] vars = XDocument.Load(Path.ChangeExtension(file, ".xml")).Descendants("variable").ToArray();
             Assert.Equal(new[] { "id", "sex", "age", "nums", "born", "note", "fruit", "media", "Q5" }, vars.Select(v => v.Element("name").Value));
@@ -50,12 +57,7 @@ namespace Tests
         [InlineData("long_comp.sav")]
         public void ConvertsLongString(string name)
         {
-            string file = Path.Combine(Helpers.NewDir(), name);
-            File.Copy(Helpers.Data(name), file);
-            var conv = new SpssConverter(file);
-            conv.LoadVariables(new ProgressBar());
-            conv.Convert(new ProgressBar(), true);
-
+            string file = Convert(name);
             string answer = "Start " + string.Concat(Enumerable.Repeat("word ", 54)) + "end";
             Assert.Equal(new[] { "1,\"" + answer + "\",\"x\",", "2,\"Second\",\"y\"," }, File.ReadAllLines(Path.ChangeExtension(file, ".csv")));
             Assert.Equal(new[] { "id", "essay", "tail" },
