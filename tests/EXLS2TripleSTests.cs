@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using EXLS2TripleS;
@@ -47,6 +48,34 @@ namespace Tests
         public void MissingFileIsNotLoaded()
         {
             Assert.False(new SpssConverter(Path.Combine(Helpers.NewDir(), "none.xlsx")).LoadVariables(new ProgressBar(), true));
+        }
+
+        // "..." as the user picks a file: Convert is enabled after a file that loads and disabled
+        // again after one that does not.
+        [Fact]
+        public void ConvertOnlyAfterFileThatLoads()
+        {
+            var form = new Form1();
+            form.Show();
+            var dialog = (OpenFileDialog)typeof(Form1).GetField("openFileDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            var convert = (Button)typeof(Form1).GetField("ConvertPB", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            string dir = Helpers.NewDir();
+            File.Copy(Helpers.Data("extended.csv"), Path.Combine(dir, "good.csv"));
+            File.WriteAllText(Path.Combine(dir, "bad.xlsx"), "not a workbook");
+            foreach (string name in new[] { "good.csv", "bad.xlsx" })
+            {
+                dialog.FileName = Path.Combine(dir, name);
+                int messages = Helpers.Answering(() => typeof(Form1).GetMethod("GetXls_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { form, System.EventArgs.Empty }), f =>
+                    {
+                        if (f.Text != dialog.Title) return false;
+                        f.AcceptButton.PerformClick();
+                        return true;
+                    });
+                Assert.Equal(name == "good.csv", convert.Enabled);
+                Assert.Equal(name == "good.csv" ? 0 : 1, messages);
+            }
+            form.Dispose();
         }
 
         [Fact]

@@ -38,7 +38,7 @@ namespace EXLS2TripleS
 
         /// <summary>
         /// Reachable only after a file was picked, since ConvertPB starts disabled and GetXls_Click
-        /// enables it only once conv is set.
+        /// enables it only once conv is set to a loaded file.
         /// </summary>
         private void ConvertPB_Click(object sender, EventArgs e)
         {
@@ -75,6 +75,7 @@ namespace EXLS2TripleS
                 if (!this.conv.LoadVariables(this.progressBar1, false))
                 {
                     this.ExcelFile.Text = "";
+                    this.conv = null;
                 }
             }
             // Also runs when the dialog is cancelled.

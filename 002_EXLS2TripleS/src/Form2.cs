@@ -25,13 +25,14 @@ namespace EXLS2TripleS
                 {
                     c.Convert(this.progressBar1, false);
                 }
-                // Reached whether or not the variables loaded; after an exception only the message
-                // box appears.
+                // Reached whether or not the variables loaded; after an exception the message box
+                // appears first.
                 base.Close();
             }
             catch (Exception exception)
             {
                 MessageBox.Show(" Convert EXLS (NO UI) : " + exception.Message);
+                base.Close();
             }
         }
 

@@ -85,9 +85,9 @@ namespace EXLS2TripleS
         /// <returns>True or false</returns>
         public bool CatExists(string cat_text)
         {
-            // Needs at least one category added first, since categories is null until then. The
+            // categories is null until a category is added, which means none exists. The
             // comparison is ordinal and case-sensitive.
-            for(int c = 0; c < categories.Count; c++)
+            for(int c = 0; categories != null && c < categories.Count; c++)
                 if (categories[c].label.Equals(cat_text))
                     return true;
             return false;
