@@ -59,9 +59,22 @@ namespace Tests
         [InlineData(false)]
         public void MessageFormClosesItself(bool autokill)
         {
+            // The window may only be closed from its own thread; the guard closes it if it does
+            // not close itself.
+            Control.CheckForIllegalCrossThreadCalls = true;
             var form = new MessageForm("Loading", autokill);
+            bool forced = false;
+            var guard = new Timer { Interval = 5000 };
+            guard.Tick += (s, e) => { forced = true; form.Close(); };
+            guard.Start();
             Application.Run(form);
+            guard.Dispose();
+            Control.CheckForIllegalCrossThreadCalls = false;
+            Assert.False(forced);
             Assert.True(form.IsDisposed);
+            // The timer stops with the form
+            var timer = (System.Timers.Timer)typeof(MessageForm).GetField("_timer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            Assert.False(timer.Enabled);
         }
     }
 }

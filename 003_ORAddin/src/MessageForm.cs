@@ -30,9 +30,12 @@ namespace ORAddin
 			wait = autokill;
 	
 			_timer.Interval = 100;
-			// Elapsed runs on a thread-pool thread, not the UI thread.
+			// Elapsed is raised on the form's UI thread.
+			_timer.SynchronizingObject = this;
 			_timer.Elapsed += new System.Timers.ElapsedEventHandler(TimerTickHandler);
 			_timer.Enabled = true;
+			// The timer is released when the form closes, whoever closes it.
+			this.FormClosed += delegate { _timer.Dispose(); };
 			this.Update();
 	}
 		
@@ -81,8 +84,7 @@ namespace ORAddin
 		/// </summary>
 		private void TimerTickHandler(object sender, System.Timers.ElapsedEventArgs e) 
 		{	
-			if (wait) this.Close();
-			if(!ORRunning()) this.Close();
+			if (wait || !ORRunning()) this.Close();
 		}
 
 		private Boolean ORRunning() 

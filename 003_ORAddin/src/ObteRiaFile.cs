@@ -80,6 +80,7 @@ namespace ORAddin
 				System.Windows.Forms.MessageBox.Show(e.StackTrace);
 				System.Windows.Forms.MessageBox.Show(e.Message);
 				System.Windows.Forms.MessageBox.Show(e.Source);
+				throw;
 			}
 		}
 	}
