@@ -17,14 +17,15 @@ namespace Tests
             "3,1,51,3.5,,\"Yes\",110,110,001,"
         };
 
-        // A copy of the test file, converted as the window does; gives the copy's path.
+        // A copy of the test file, converted as the window does; gives the copy's path. An error
+        // message closes and fails the test.
         static string Convert(string name)
         {
             string file = Path.Combine(Helpers.NewDir(), name);
             File.Copy(Helpers.Data(name), file);
             var conv = new SpssConverter(file);
             conv.LoadVariables(new ProgressBar());
-            conv.Convert(new ProgressBar(), true);
+            Assert.Equal(0, Helpers.Answering(() => conv.Convert(new ProgressBar(), true), f => false));
             return file;
         }
 
@@ -51,7 +52,8 @@ namespace Tests
             Assert.Equal(new[] { "1:Dog", "2:Cat", "3:Fish" }, vars[8].Descendants("value").Select(v => (string)v.Attribute("code") + ":" + v.Value));
         }
 
-        // A string of 300 bytes is stored as two segments; it comes out as one variable with its whole value.
+        // A string of 300 bytes is stored as two segments; it comes out as one variable with its
+        // whole value. A value that is a lone quote is written as a quoted, doubled quote.
         [Theory]
         [InlineData("long_plain.sav")]
         [InlineData("long_comp.sav")]
@@ -59,7 +61,7 @@ namespace Tests
         {
             string file = Convert(name);
             string answer = "Start " + string.Concat(Enumerable.Repeat("word ", 54)) + "end";
-            Assert.Equal(new[] { "1,\"" + answer + "\",\"x\",", "2,\"Second\",\"y\"," }, File.ReadAllLines(Path.ChangeExtension(file, ".csv")));
+            Assert.Equal(new[] { "1,\"" + answer + "\",\"x\",", "2,\"Second\",\"y\",", "3,\"Quote\",\"\"\"\"," }, File.ReadAllLines(Path.ChangeExtension(file, ".csv")));
             Assert.Equal(new[] { "id", "essay", "tail" },
                 XDocument.Load(Path.ChangeExtension(file, ".xml")).Descendants("variable").Select(v => v.Element("name").Value));
         }
@@ -72,6 +74,15 @@ namespace Tests
             File.Copy(Helpers.Data("survey_comp.sav"), file);
             new Form2(file.Replace('/', '\\')).Dispose();
             Assert.Equal(Lines, File.ReadAllLines(Path.Combine(Path.GetTempPath(), name + ".csv")));
+        }
+
+        // A file that cannot be read: the error is shown, then the progress window closes itself.
+        [Fact]
+        public void WindowlessRunClosesAfterError()
+        {
+            Form2 form = null;
+            Assert.Equal(1, Helpers.Answering(() => form = new Form2(Path.Combine(Helpers.NewDir(), "none.sav")), f => false));
+            Assert.True(form.IsDisposed);
         }
     }
 }

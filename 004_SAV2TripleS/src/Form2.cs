@@ -27,6 +27,7 @@ namespace SAV2TripleS
             catch (Exception exception)
             {
                 MessageBox.Show(" Convert SAV (NO UI) : " + exception.Message);
+                base.Close();
             }
         }
 

@@ -35,7 +35,7 @@ namespace SAV2TripleS
             List<string> dummyvars = new List<string>();
             MultipleVariable StarMVar = null;
 
-            doc = Spss.SpssDataDocument.Open(filename, Spss.SpssFileAccess.Append);
+            doc = Spss.SpssDataDocument.Open(filename, Spss.SpssFileAccess.Read);
 
             //load list of multiple response variables
             try
@@ -81,12 +81,12 @@ namespace SAV2TripleS
 
                                 i_append = 0;
                                 // A member is kept only with at most one value label keyed between
-                                // 0 and 1. A second label or a key outside that range rejects it.
-                                // A non-numeric key throws and stops the whole loop.
+                                // 0 and 1. A second label, a key outside that range or a
+                                // non-numeric key rejects it.
                                 foreach (KeyValuePair<string, string> pair in doc.Variables[tempstr[i]].GetValueLabels())
                                 {
                                     i_append++;
-                                    if (i_append <= 2 && !(Double.Parse(pair.Key) < 0) && !(Double.Parse(pair.Key) > 1))
+                                    if (i_append <= 2 && Double.TryParse(pair.Key, out double key) && !(key < 0) && !(key > 1))
                                         continue;
                                     else
                                     {
@@ -121,8 +121,8 @@ namespace SAV2TripleS
             // Finds runs of 0/1 dummies. Variable i-1 joins a run when its name has a '_' after
             // position 0, it has one or two value labels keyed 0 or 1, and variable i has the same
             // label and a name starting with i-1's part before the last '_'. Example: Q5_1 and
-            // Q5_2, both labelled alike, share prefix "Q5". Double.Parse here is outside any try,
-            // so a non-numeric key throws out of LoadVariables.
+            // Q5_2, both labelled alike, share prefix "Q5". A non-numeric key, such as a string
+            // variable's, keeps the variable out of a run.
             for (int i = 1; i < doc.Variables.Count; i++)
             {
                 dum_lab = doc.Variables[i - 1].Label;
@@ -136,12 +136,14 @@ namespace SAV2TripleS
                     foreach (KeyValuePair<string, string> pair in doc.Variables[i - 1].GetValueLabels())
                     {
                         itercount++;
+                        double key;
+                        if (!Double.TryParse(pair.Key, out key)) key = -1;
 
                         // curdum_var is not reset per variable, so a variable with only a 0 label
                         // keeps the text of an earlier 1 label.
-                        if (Double.Parse(pair.Key) == 1)
+                        if (key == 1)
                             curdum_var = pair.Value;
-                        else if (Double.Parse(pair.Key) != 0)
+                        else if (key != 0)
                         {
                             itercount = 999;
                             break;
@@ -154,7 +156,7 @@ namespace SAV2TripleS
                 lastdum_index = doc.Variables[i].Name.LastIndexOf('_');
 
                 if (lastdum_index > 0 && itercount <= 2 && itercount > 0 && doc.Variables[i].Label.Equals(dum_lab)
-                    && var_lab.StartsWith(doc.Variables[i].Name.Substring(0, lastdum_index))) //this is a dummy variable
+                    && doc.Variables[i].Name.StartsWith(var_lab.Substring(0, var_lab.LastIndexOf('_')))) //this is a dummy variable
                 {
                     if (!dum_active)
                     {
@@ -183,7 +185,7 @@ namespace SAV2TripleS
                 // The run reaches the last variable, which is its last member.
                 var last = doc.Variables[doc.Variables.Count - 1];
                 foreach (KeyValuePair<string, string> pair in last.GetValueLabels())
-                    if (Double.Parse(pair.Key) == 1) curdum_var = pair.Value;
+                    if (Double.TryParse(pair.Key, out double key) && key == 1) curdum_var = pair.Value;
                 StarMVar.AddCategory(last.Name, curdum_var);
                 dum_active = false;
                 mvars.Add(StarMVar);
@@ -283,6 +285,7 @@ namespace SAV2TripleS
         public void Convert(ProgressBar p, bool use_ui)
         {
             string out_name;
+            StreamWriter CSVWriter = null;
 
             try
             {
@@ -304,7 +307,7 @@ namespace SAV2TripleS
                 FileStream CSVFile = new FileStream(this.filename.Substring(0,
                 this.filename.LastIndexOf('.')) + ".csv", FileMode.Create, FileAccess.Write);
                 // Characters outside Latin-1 are written as '?'.
-                StreamWriter CSVWriter = new StreamWriter(CSVFile, System.Text.Encoding.GetEncoding("ISO-8859-1"));
+                CSVWriter = new StreamWriter(CSVFile, System.Text.Encoding.GetEncoding("ISO-8859-1"));
 
                 int num_done = 0;
                 p.Maximum = doc.Cases.Count;
@@ -381,6 +384,7 @@ namespace SAV2TripleS
             catch (Exception e)
             {
                 MessageBox.Show("Error creating Data file : " + e.ToString());
+                if (CSVWriter != null) CSVWriter.Close();
 
             }
 
@@ -438,7 +442,7 @@ namespace SAV2TripleS
         {
             if (txt.IndexOf('"') == 0)
             {
-                if (txt.LastIndexOf('"') == txt.Trim().Length - 1)
+                if (txt.LastIndexOf('"') > 0 && txt.LastIndexOf('"') == txt.Trim().Length - 1)
                     txt = txt.Substring(1, txt.Trim().Length - 2);
                 return '"' + txt.Trim().Replace("\"", "\"\"").
                 Replace("\r\n", "<br>").Replace("\n", "<br>").Replace("\r", "<br>") + '"';

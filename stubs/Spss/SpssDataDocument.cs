@@ -14,7 +14,7 @@ namespace Spss
 {
     public enum SpssFileAccess
     {
-        Append
+        Read
     }
 
     public class SpssDataDocument

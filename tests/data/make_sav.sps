@@ -15,6 +15,7 @@ DATA LIST LIST /id (F2.0) essay (A300) tail (A4).
 BEGIN DATA
 1 "Start word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word word end" "x"
 2 "Second" "y"
+3 "Quote" '"'
 END DATA.
 VARIABLE LABELS essay "Long answer".
 SAVE OUTFILE="long_plain.sav" /UNCOMPRESSED.
