@@ -33,29 +33,14 @@ namespace Tests
         // OK, a message box is closed. Gives the number of message boxes.
         static int Click(Form1 form, string handler, string category_text = null)
         {
-            int messages = 0;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    if (f is CategoryForm)
-                    {
-                        ((TextBox)typeof(CategoryForm).GetField("TextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = category_text;
-                        f.DialogResult = DialogResult.OK;
-                    }
-                    else
-                    {
-                        messages++;
-                        f.Close();
-                    }
-                }
-            };
-            timer.Start();
             MethodInfo m = typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
-            m.Invoke(form, m.GetParameters().Length == 0 ? null : new object[] { form, EventArgs.Empty });
-            timer.Dispose();
-            return messages;
+            return Helpers.Answering(() => m.Invoke(form, m.GetParameters().Length == 0 ? null : new object[] { form, EventArgs.Empty }), f =>
+            {
+                if (!(f is CategoryForm)) return false;
+                ((TextBox)typeof(CategoryForm).GetField("TextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = category_text;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            });
         }
 
         static string[] Shown(Form1 form)
@@ -79,8 +64,12 @@ namespace Tests
             }
             Assert.Equal(new[] { "Age:radioButtonNum", "Born:radioButtonDate", "Note:radioButtonCat", "Service:radioButtonCat", "Food:radioButtonCat" }, checkedType);
             Assert.True(Get<Button>(form, "ConvertPB").Enabled);
+            // A jump with the column number keeps the edits of the column it leaves
+            Get<TextBox>(form, "VarLabel").Text = "Meal";
             Get<NumericUpDown>(form, "CurColUpDown").Value = 2;
             Assert.Equal("Born", Get<TextBox>(form, "VarLabel").Text);
+            Get<NumericUpDown>(form, "CurColUpDown").Value = 5;
+            Assert.Equal("Meal", Get<TextBox>(form, "VarLabel").Text);
             form.Dispose();
         }
 

@@ -426,8 +426,10 @@ namespace XLS2TripleS
                 else
                     if (cur_col != (int)CurColUpDown.Value)
                     {
-                        // Marks this as a direct jump rather than a Next/Previous step.
+                        // Marks this as a direct jump rather than a Next/Previous step. As there,
+                        // the column being left is saved first.
                         auto_next_column = false;
+                        if (cur_col > 0) SaveColumn();
                         cur_col = (int)CurColUpDown.Value;
                         LoadColumn();
                     }
@@ -474,6 +476,9 @@ namespace XLS2TripleS
                     VarList.Add(new Variable(label, type, CreateCatList(categories)));
                 }
                 ExcelFile.Text = filename;
+                // cur_col is 0 until column 1 is shown, so a value that the new bounds push back
+                // saves nothing into the new VarList.
+                cur_col = 0;
                 CurColUpDown.Maximum = used_columns + 1;
                 ConvertPB.Enabled = false;
                 cur_col = 1;
