@@ -189,13 +189,13 @@ namespace ToTripleS
 
 			int retval = 0;
 
-			// Finalize closes the last variable without checking first_var; if no variable was
-			// written, a stray closing tag results.
+			// Finalize closes the last variable, if a variable was written.
 			if (xml_close_var == true)
 			{
 				sw.Write(@"</values>");
 			}
-			sw.Write(@"</variable>");
+			if (first_var == false)
+				sw.Write(@"</variable>");
 			sw.Write(@"</record>");
 			sw.Write(@"</survey>");
 			sw.Write(@"</sss>");
