@@ -25,8 +25,8 @@ namespace EXLS2TripleS
                 {
                     c.Convert(this.progressBar1, false);
                 }
-                // Reached whether or not the variables loaded; after an exception the message box
-                // appears first.
+                // Reached whether or not the variables loaded; after an exception the catch shows
+                // the message and closes the form too.
                 base.Close();
             }
             catch (Exception exception)
