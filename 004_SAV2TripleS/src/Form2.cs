@@ -46,11 +46,11 @@ namespace SAV2TripleS
             base.SuspendLayout();
             this.progressBar1.Location = new Point(11, 10);
             this.progressBar1.Name = "progressBar1";
-            this.progressBar1.Size = new Size(0x1b2, 8);
+            this.progressBar1.Size = new Size(434, 8);
             this.progressBar1.TabIndex = 0;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x1d1, 0x1a);
+            base.ClientSize = new Size(465, 26);
             base.ControlBox = false;
             base.Controls.Add(this.progressBar1);
             base.MaximizeBox = false;
