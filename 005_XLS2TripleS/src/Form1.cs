@@ -137,7 +137,7 @@ namespace XLS2TripleS
                     // higher; index 0 has nowhere to go.
                     // The index is kept, as removing the item clears the list's selection.
                     int i = CatList.SelectedIndex;
-                    Category cat = (Category)CurVariable.cur_categories[i];
+                    Category cat = CurVariable.cur_categories[i];
                     CurVariable.cur_categories.RemoveAt(i);
                     CurVariable.cur_categories.Insert(i - 1, cat);
                     CatList.SelectedIndex = i - 1;
@@ -154,7 +154,7 @@ namespace XLS2TripleS
                 if (CatList.SelectedIndex >= 0 && CatList.SelectedIndex < CurVariable.cur_categories.Count - 1)
                 {
                     int i = CatList.SelectedIndex;
-                    Category cat = (Category)CurVariable.cur_categories[i];
+                    Category cat = CurVariable.cur_categories[i];
                     CurVariable.cur_categories.RemoveAt(i);
                     CurVariable.cur_categories.Insert(i + 1, cat);
                     CatList.SelectedIndex = i + 1;
