@@ -26,10 +26,9 @@ namespace SAV2TripleS
         public void LoadVariables(ProgressBar p)
         {
             String mvarlabel = null;
-            String[] tempstr;
-            string[] stringarr;
+            String[] tokens;
             string varlabels;
-            int vars_left;
+            int label_chars_left;
             int itercount;
             int i_append;
             List<string> dummyvars = new List<string>();
@@ -55,21 +54,21 @@ namespace SAV2TripleS
                         // The set name is the text between the first character and '='. The first
                         // character is dropped.
                         mvarlabel = line.Substring(1, line.IndexOf('=') - 1);
-                        tempstr = (line.Substring(line.IndexOf('=') + 1)).Split(' ');
+                        tokens = (line.Substring(line.IndexOf('=') + 1)).Split(' ');
 
                         // The label words start at token 2 after a "C" type and at token 3
                         // otherwise.
-                        int j_inc = tempstr[0].Equals("C") ? 2 : 3;
+                        int label_start = tokens[0].Equals("C") ? 2 : 3;
                         // The token before the label words is the label length in characters. Example:
                         // length 10 with tokens "my mcgroup": "my" leaves 7, "mcgroup" leaves -1, and
                         // every later token is read as a member variable name.
-                        vars_left = Int32.Parse(tempstr[j_inc - 1]);
-                        for (int i = j_inc; i < tempstr.Length; i++)
+                        label_chars_left = Int32.Parse(tokens[label_start - 1]);
+                        for (int i = label_start; i < tokens.Length; i++)
                         {
-                            if (vars_left >= 0)
+                            if (label_chars_left >= 0)
                             {
-                                varlabels += tempstr[i] + ' ';
-                                vars_left -= (tempstr[i].Length + 1);
+                                varlabels += tokens[i] + ' ';
+                                label_chars_left -= (tokens[i].Length + 1);
                             }
                             else
                             {
@@ -83,7 +82,7 @@ namespace SAV2TripleS
                                 // A member is kept only with at most one value label keyed between
                                 // 0 and 1. A second label, a key outside that range or a
                                 // non-numeric key rejects it.
-                                foreach (KeyValuePair<string, string> pair in doc.Variables[tempstr[i]].GetValueLabels())
+                                foreach (KeyValuePair<string, string> pair in doc.Variables[tokens[i]].GetValueLabels())
                                 {
                                     i_append++;
                                     if (i_append <= 2 && Double.TryParse(pair.Key, out double key) && !(key < 0) && !(key > 1))
@@ -97,7 +96,7 @@ namespace SAV2TripleS
 
                                 if (i_append < 2)
                                 {
-                                    StarMVar.AddCategory(tempstr[i], doc.Variables[tempstr[i]].Label);
+                                    StarMVar.AddCategory(tokens[i], doc.Variables[tokens[i]].Label);
                                     itercount++;
                                 }
                             }
@@ -210,13 +209,13 @@ namespace SAV2TripleS
                         if (curvalue.Length > 0)
                         {
                             DateTime parseddate;
-                            float parseddouble;
+                            float parsedfloat;
                             if (test_date && !(DateTime.TryParse(curvalue, CultureInfo.CurrentCulture, DateTimeStyles.None, out parseddate)))
                             {
                                 test_date = false;
                             }
 
-                            if (test_num && !Single.TryParse((cur_case[doc.Variables[i].Name]).ToString(), NumberStyles.Any, CultureInfo.CurrentCulture, out parseddouble))
+                            if (test_num && !Single.TryParse((cur_case[doc.Variables[i].Name]).ToString(), NumberStyles.Any, CultureInfo.CurrentCulture, out parsedfloat))
                             {
                                 test_num = false;
                             }
