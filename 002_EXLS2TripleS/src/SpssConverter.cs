@@ -15,14 +15,14 @@ namespace EXLS2TripleS
     /// </summary>
     class SpssConverter
     {
-        /// <summary>
-        /// used_rows includes the two header rows, because answers are read from row 3 onward.
-        /// </summary>
         private string filename;
 
         private Excel.Application ExcelApp = null;
         private Excel.Workbook ExcelWb = null;
         private Excel.Worksheet ExcelSheet = null;
+        /// <summary>
+        /// used_rows includes the two header rows, because answers are read from row 3 onward.
+        /// </summary>
         private int used_rows = 1;
         private int used_columns = 1;
 
