@@ -79,10 +79,10 @@ namespace EXLS2TripleS
                     // name, e.g. C:\in\survey.xlsx becomes survey.csv there. The name must contain
                     // a dot, or Substring throws into the handler below.
                     int pos = filename.LastIndexOf('\\') + 1;
-                    string fd;
-                    if (pos <= 0) fd = filename.Substring(0, filename.LastIndexOf('.'));
-                    else fd = filename.Substring(pos, filename.LastIndexOf('.') - pos);
-                    filename = System.IO.Path.GetTempPath() + fd + ".csv";
+                    string out_name;
+                    if (pos <= 0) out_name = filename.Substring(0, filename.LastIndexOf('.'));
+                    else out_name = filename.Substring(pos, filename.LastIndexOf('.') - pos);
+                    filename = System.IO.Path.GetTempPath() + out_name + ".csv";
                 }
                 else filename = filename.Substring(0, filename.LastIndexOf('.')) + ".csv";
 
@@ -158,10 +158,10 @@ namespace EXLS2TripleS
                 swout.Flush();
                 swout.Close();
             }
-            catch (Exception exe)
+            catch (Exception ex)
             {
                 // The error is reported and the definition step below still runs.
-                MessageBox.Show("Error creating Data file : " + exe.Message + "\n\n" + exe.StackTrace);
+                MessageBox.Show("Error creating Data file : " + ex.Message + "\n\n" + ex.StackTrace);
             }
 
             try
@@ -186,9 +186,9 @@ namespace EXLS2TripleS
 
                 ToTripleS.ToTripleS.Finalize();
             }
-            catch (Exception exe)
+            catch (Exception ex)
             {
-                MessageBox.Show("Error creating Definition file : " + exe.Message + "\n\n" + exe.StackTrace);
+                MessageBox.Show("Error creating Definition file : " + ex.Message + "\n\n" + ex.StackTrace);
             }
         }
 
